@@ -13,7 +13,6 @@ using Android.Widget;
 using Android.OS;
 using Android.Net;
 using Android.Gms.Ads;
-using Android.Graphics;
 
 namespace UKLegalNews
 {

@@ -308,6 +308,14 @@ namespace UKLegalNews {
 			public const int txtCount = 2131165206;
 			
 			public const int wrap_content = 2131165197;
+			
+			public const int linearLayoutMain = 2131165215;
+			
+			public const int progressbar = 2131165216;
+			
+			public const int loadingestimate = 2131165217;
+			
+			public const int textView3 = 2131165218;
 		}
 		
 		public partial class Integer {
@@ -333,6 +341,12 @@ namespace UKLegalNews {
 			
 			public const int Bills = 2130903040;
 			
+			public const int BillsLayout = 2130903045;
+			
+			public const int Articles = 2130903046;
+			
+			public const int FeedListItem = 2130903047;
+			
 			public const int CustomView = 2130903041;
 			
 			public const int CustomView2 = 2130903042;
@@ -352,6 +366,10 @@ namespace UKLegalNews {
 			}
 			
 			public const int Items = 2131296256;
+			
+			public const int Main = 2131296257;
+			
+			public const int menu = 2131296258;
 		}
 		
 		public partial class String {
