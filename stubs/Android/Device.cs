@@ -43,19 +43,16 @@ namespace Android.App
 			Out.WriteLine ("> " + line);
 			var words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 			string arg = words.Length > 1 ? words [1] : null;
-			int.TryParse (arg, out int n);
+			int n = int.TryParse (arg, out int number) ? number : -1;
 			var list = Top as ListActivity;
-			var tabs = Top.ActionBar.Tabs;
-			var menu = new Menu ();
 			Action action = (words.FirstOrDefault (), arg) switch {
 				("tap", _) when Top.FindViewById (AppResources.IdOf (Top, arg)) is View view => view.PerformClick,
-				("tab", _) when n >= 0 && n < tabs.Count => () => Top.ActionBar.SetSelectedNavigationItem (n),
+				("tab", _) when n >= 0 && n < Top.ActionBar.Tabs.Count => () => Top.ActionBar.SetSelectedNavigationItem (n),
 				("swipe", "left") => () => Swipe (600, 100),
 				("swipe", "right") => () => Swipe (100, 600),
 				("item", _) when list?.ListAdapter != null && n >= 0 && n < list.ListAdapter.Count => () => list.ClickItem (n),
-				("menu", null) => () => ListMenu (menu),
-				("menu", _) when Top.OnCreateOptionsMenu (menu) && menu.Items.Any (i => i.ItemId == n && arg == n.ToString ()) =>
-					() => Top.OnOptionsItemSelected (menu.Items.First (i => i.ItemId == n)),
+				("menu", null) => ListMenu,
+				("menu", _) when OptionsMenu ().Items.FirstOrDefault (i => i.ItemId == n) is IMenuItem item => () => Top.OnOptionsItemSelected (item),
 				_ => null
 			};
 			if (action == null)
@@ -86,10 +83,17 @@ namespace Android.App
 			Top.DispatchTouchEvent (new MotionEvent (MotionEventActions.Up, 200, toX, 410));
 		}
 
-		static void ListMenu (Menu menu)
+		/// <summary>The options menu as the activity's OnCreateOptionsMenu builds it.</summary>
+		static Menu OptionsMenu ()
 		{
+			var menu = new Menu ();
 			Top.OnCreateOptionsMenu (menu);
-			foreach (var item in menu.Items)
+			return menu;
+		}
+
+		static void ListMenu ()
+		{
+			foreach (var item in OptionsMenu ().Items)
 				Print ($"menu {item.ItemId}: {item.Title}");
 		}
 
