@@ -172,9 +172,9 @@ namespace UKLegalNews
 		/// "Commons", sorted by title.
 		/// </summary>
 		async Task FeedsLoadFeedOne (string[] arrayURL) {
-			// A fresh list each call, so switching tabs never piles up duplicates from earlier
-			// loads.
-			articlesFeedOne = new List<Article>();
+			// A fresh list each call, which replaces the field only when filled, so switching tabs
+			// never piles up duplicates from earlier loads, even while one is still running.
+			List<Article> articles = new List<Article>();
 			await Task.Run(() =>
 			{ 
 					foreach (string URL in arrayURL) 
@@ -182,8 +182,8 @@ namespace UKLegalNews
 						try 
 						{
 							WebRequest request = WebRequest.Create(URL);
-							WebResponse response = request.GetResponse();
-							Stream xmlStream = response.GetResponseStream();
+							using WebResponse response = request.GetResponse();
+							using Stream xmlStream = response.GetResponseStream();
 							
 							XmlDocument xmlDoc = new XmlDocument();
 							// No resolver, so external DTDs and entities in the feed are not
@@ -241,14 +241,14 @@ namespace UKLegalNews
 								
 								if (tempArticle.category == "Commons")
 								{								
-									articlesFeedOne.Add(tempArticle);
+									articles.Add(tempArticle);
 								}
 							}
 						} catch  {}
 					}
 					
 					// OrderBy is stable and puts null titles first.
-					articlesFeedOne = articlesFeedOne.OrderBy(a => a.title).ToList();
+					articlesFeedOne = articles.OrderBy(a => a.title).ToList();
 			});
 		}
 
@@ -256,7 +256,7 @@ namespace UKLegalNews
 		/// Same as the Commons loader but keeps only the "Lords" category.
 		/// </summary>
 		async Task FeedsLoadFeedTwo (string[] arrayURL) {
-			articlesFeedTwo = new List<Article>();
+			List<Article> articles = new List<Article>();
 			await Task.Run(() =>
 			               { 
 				foreach (string URL in arrayURL) 
@@ -264,8 +264,8 @@ namespace UKLegalNews
 					try 
 					{
 						WebRequest request = WebRequest.Create(URL);
-						WebResponse response = request.GetResponse();
-						Stream xmlStream = response.GetResponseStream();
+						using WebResponse response = request.GetResponse();
+						using Stream xmlStream = response.GetResponseStream();
 						
 						XmlDocument xmlDoc = new XmlDocument();
 						xmlDoc.XmlResolver = null;
@@ -316,13 +316,13 @@ namespace UKLegalNews
 							
 							if (tempArticle.category == "Lords")
 							{								
-								articlesFeedTwo.Add(tempArticle);
+								articles.Add(tempArticle);
 							}
 						}
 					} catch  {}
 				}
 				
-				articlesFeedTwo = articlesFeedTwo.OrderBy(a => a.title).ToList();
+				articlesFeedTwo = articles.OrderBy(a => a.title).ToList();
 			});
 		}
 
@@ -331,7 +331,7 @@ namespace UKLegalNews
 		/// including items with no category.
 		/// </summary>
 		async Task FeedsLoadFeedThree (string[] arrayURL) {
-			articlesFeedThree = new List<Article>();
+			List<Article> articles = new List<Article>();
 			await Task.Run(() =>
 			{ 
 				foreach (string URL in arrayURL) 
@@ -339,8 +339,8 @@ namespace UKLegalNews
 					try 
 					{
 						WebRequest request = WebRequest.Create(URL);
-						WebResponse response = request.GetResponse();
-						Stream xmlStream = response.GetResponseStream();
+						using WebResponse response = request.GetResponse();
+						using Stream xmlStream = response.GetResponseStream();
 						
 						XmlDocument xmlDoc = new XmlDocument();
 						xmlDoc.XmlResolver = null;
@@ -391,13 +391,13 @@ namespace UKLegalNews
 							
 							if (tempArticle.category != "Lords" && tempArticle.category != "Commons")
 							{								
-								articlesFeedThree.Add(tempArticle);
+								articles.Add(tempArticle);
 							}
 						}
 					} catch  {}
 				}
 				
-				articlesFeedThree = articlesFeedThree.OrderBy(a => a.title).ToList();
+				articlesFeedThree = articles.OrderBy(a => a.title).ToList();
 			});
 		}
 		
@@ -417,11 +417,13 @@ namespace UKLegalNews
 			loadingText.Text = "Please wait...";
 			
 			int lengthfound = 0;
+			// The tab this call loads; selectedFeed may change while the feed is awaited.
+			int feed = selectedFeed;
 
 			string[] url = new string[1];
 
 			// FEED ONE
-			if (selectedFeed==0)
+			if (feed==0)
 			{			
 				url[0] = "http://services.parliament.uk/bills/AllBills.rss";
 				await FeedsLoadFeedOne(url);
@@ -435,7 +437,7 @@ namespace UKLegalNews
 			}
 			
 			// FEED TWO
-			if (selectedFeed==1)
+			if (feed==1)
 			{			
 				url[0] = "http://services.parliament.uk/bills/AllBills.rss";
 				await FeedsLoadFeedTwo(url);
@@ -447,7 +449,7 @@ namespace UKLegalNews
 			}
 
 			// FEED THREE
-			if (selectedFeed==2)
+			if (feed==2)
 			{			
 				url[0] = "http://services.parliament.uk/bills/AllBills.rss";
 				await FeedsLoadFeedThree(url);
@@ -459,8 +461,9 @@ namespace UKLegalNews
 			}
 	
 
+			// When the tab changed during loading, the newer tab's load shows its own progress and count.
+			if (selectedFeed != feed) return;
 			progressBar.Visibility = ViewStates.Gone;
-			// lengthfound stays 0 when the tab changed during loading.
 			loadingText.Text = "Found: " + lengthfound.ToString() + " (tap Bill title for more information)";
 		}
 

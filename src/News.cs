@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.IO;
+using System.Globalization;
 using System.Threading.Tasks;
 using System.Xml;
 
@@ -175,9 +176,10 @@ namespace UKLegalNews
 
 			await Task.Run(()=>{
 
-				// The list is rebuilt on every load, so returning to a tab refetches rather than
-				// appending to old results.
-				articlesFeedOne = new List<Article>();
+				// Each load fills its own list and only then replaces the field, so returning to a
+				// tab refetches rather than appending to old results, even while an older load of
+				// it is still running.
+				List<Article> articles = new List<Article>();
 
 				foreach (string urlList in arrayURL)
 				{
@@ -187,8 +189,8 @@ namespace UKLegalNews
 					try {
 
 						WebRequest request = WebRequest.Create (urlList);
-						WebResponse response = request.GetResponse();
-						Stream responseStream = response.GetResponseStream();
+						using WebResponse response = request.GetResponse();
+						using Stream responseStream = response.GetResponseStream();
 						XmlDocument xmlDoc = new XmlDocument();
 						// With no resolver, no external DTDs or entities are fetched while loading
 						// the feed.
@@ -252,10 +254,11 @@ namespace UKLegalNews
 
 							if(RssContent[i].SelectSingleNode("pubDate")!=null)
 							{
-								// Convert.ToDateTime throws if pubDate cannot be parsed. That ends
+								// pubDate is read as an English date, whatever the device's culture.
+								// Convert.ToDateTime throws if it cannot be parsed. That ends
 								// this URL's items early through the catch, keeping those before
 								// it.
-								article.pubDate = Convert.ToDateTime(RssContent[i].SelectSingleNode("pubDate").InnerText);
+								article.pubDate = Convert.ToDateTime(RssContent[i].SelectSingleNode("pubDate").InnerText, CultureInfo.InvariantCulture);
 								DateTime date = article.pubDate;
 								string day = date.ToString("ddd, d MMM yyyy");
 								string time = article.pubDate.ToString("HH:mm");
@@ -264,7 +267,7 @@ namespace UKLegalNews
 								article.dateAndSource = day + " @"+time;
 							}
 
-							articlesFeedOne.Add(article);
+							articles.Add(article);
 						}
 
 					}
@@ -277,7 +280,7 @@ namespace UKLegalNews
 
 				// Newest first. Items without a pubDate keep DateTime.MinValue and so sort to the
 				// end.
-				articlesFeedOne = articlesFeedOne.OrderByDescending(a=>a.pubDate).ToList();
+				articlesFeedOne = articles.OrderByDescending(a=>a.pubDate).ToList();
 
 			});
 
@@ -288,7 +291,7 @@ namespace UKLegalNews
 
 			await Task.Run(()=>{
 
-				articlesFeedTwo = new List<Article>();
+				List<Article> articles = new List<Article>();
 
 				foreach (string urlList in arrayURL)
 				{
@@ -296,8 +299,8 @@ namespace UKLegalNews
 					try {
 
 						WebRequest request = WebRequest.Create (urlList);
-						WebResponse response = request.GetResponse();
-						Stream responseStream = response.GetResponseStream();
+						using WebResponse response = request.GetResponse();
+						using Stream responseStream = response.GetResponseStream();
 						XmlDocument xmlDoc = new XmlDocument();
 						xmlDoc.XmlResolver = null;
 
@@ -342,14 +345,14 @@ namespace UKLegalNews
 
 							if(RssContent[i].SelectSingleNode("pubDate")!=null)
 							{
-								article.pubDate = Convert.ToDateTime(RssContent[i].SelectSingleNode("pubDate").InnerText);
+								article.pubDate = Convert.ToDateTime(RssContent[i].SelectSingleNode("pubDate").InnerText, CultureInfo.InvariantCulture);
 								DateTime date = article.pubDate;
 								string day = date.ToString("ddd, d MMM yyyy");
 								string time = article.pubDate.ToString("HH:mm");
 								article.dateAndSource = day + " "+time;
 							}
 
-							articlesFeedTwo.Add(article);
+							articles.Add(article);
 						}
 
 					}
@@ -360,7 +363,7 @@ namespace UKLegalNews
 
 				}
 
-				articlesFeedTwo = articlesFeedTwo.OrderByDescending(a=>a.pubDate).ToList();
+				articlesFeedTwo = articles.OrderByDescending(a=>a.pubDate).ToList();
 
 			});
 
@@ -371,7 +374,7 @@ namespace UKLegalNews
 
 			await Task.Run(()=>{
 
-				articlesFeedThree = new List<Article>();
+				List<Article> articles = new List<Article>();
 
 				foreach (string urlList in arrayURL)
 				{
@@ -379,8 +382,8 @@ namespace UKLegalNews
 					try {
 
 						WebRequest request = WebRequest.Create (urlList);
-						WebResponse response = request.GetResponse();
-						Stream responseStream = response.GetResponseStream();
+						using WebResponse response = request.GetResponse();
+						using Stream responseStream = response.GetResponseStream();
 						XmlDocument xmlDoc = new XmlDocument();
 						xmlDoc.XmlResolver = null;
 
@@ -425,14 +428,14 @@ namespace UKLegalNews
 
 							if(RssContent[i].SelectSingleNode("pubDate")!=null)
 							{
-								article.pubDate = Convert.ToDateTime(RssContent[i].SelectSingleNode("pubDate").InnerText);
+								article.pubDate = Convert.ToDateTime(RssContent[i].SelectSingleNode("pubDate").InnerText, CultureInfo.InvariantCulture);
 								DateTime date = article.pubDate;
 								string day = date.ToString("ddd, d MMM yyyy");
 								string time = article.pubDate.ToString("HH:mm");
 								article.dateAndSource = day + " "+time;
 							}
 
-							articlesFeedThree.Add(article);
+							articles.Add(article);
 						}
 
 					}
@@ -443,7 +446,7 @@ namespace UKLegalNews
 
 				}
 
-				articlesFeedThree = articlesFeedThree.OrderByDescending(a=>a.pubDate).ToList();
+				articlesFeedThree = articles.OrderByDescending(a=>a.pubDate).ToList();
 
 			});
 
@@ -467,6 +470,8 @@ namespace UKLegalNews
 			info.Text = "Please wait...";
 
 			int itemCount = 0;
+			// The tab this call loads; selectedFeed may change while the fetch is awaited.
+			int feed = selectedFeed;
 
 			// Each array's length must equal the number of URLs assigned below. An unset slot
 			// would be passed as null to WebRequest.Create.
@@ -475,7 +480,7 @@ namespace UKLegalNews
 			var arrayURLThree = new string[1];
 
 			//LEGAL NEWS
-			if(selectedFeed==0)
+			if(feed==0)
 			{
 				arrayURLOne[0] = "http://www.lawgazette.co.uk/XmlServers/navsectionRSS.aspx?navsectioncode=17";
 				arrayURLOne[1] = "http://feeds.feedburner.com/CurrentAwareness";
@@ -493,7 +498,7 @@ namespace UKLegalNews
 			//LEGAL NEWS
 
 			//LEGAL REPORTS
-			if(selectedFeed==1)
+			if(feed==1)
 			{
 				arrayURLTwo[0] = "http://www.lawgazette.co.uk/XmlServers/navsectionRSS.aspx?navsectioncode=32";
 
@@ -508,7 +513,7 @@ namespace UKLegalNews
 			//LEGAL REPORTS
 
 			//SDT & SRA
-			if(selectedFeed==2)
+			if(feed==2)
 			{
 				arrayURLThree[0] = "http://www.lawgazette.co.uk/XmlServers/navsectionRSS.aspx?navsectioncode=6391";
 
@@ -522,8 +527,9 @@ namespace UKLegalNews
 			}
 			//SDT & SRA
 
+			// If the tab changed during the fetch, the newer tab's load shows its own progress and count.
+			if(selectedFeed!=feed) return;
 			progbar.Visibility = ViewStates.Gone;
-			// itemCount stays 0 if the tab changed during the fetch.
 			info.Text = "Found: "+itemCount +" (tap title for full article)";
 		}
 
@@ -534,10 +540,9 @@ namespace UKLegalNews
 			// nothing.
 			try
 			{
-				// Defaults to the first feed so the variable is always assigned. The checks below
-				// then pick the list of the selected tab, whose order matches the adapter the list
-				// was built from.
-				Article article = articlesFeedOne[position];
+				// The checks below pick the list of the selected tab, whose order matches the adapter
+				// the list was built from.
+				Article article = null;
 				if(selectedFeed==0) {article = articlesFeedOne[position];}
 				if(selectedFeed==1) {article = articlesFeedTwo[position];}
 				if(selectedFeed==2) {article = articlesFeedThree[position];}

@@ -16,9 +16,10 @@ namespace UKLegalNews
 		{
 			base.OnCreate (bundle);
 			Thread.Sleep(50);
-			// This activity is not finished here, so it stays on the back stack beneath
-			// MainActivity.
+			// Finished once MainActivity starts, so Back from there leaves the app rather than
+			// returning to the splash screen.
 			StartActivity (typeof(MainActivity));
+			Finish ();
 		}
 
 	}

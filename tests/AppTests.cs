@@ -41,10 +41,13 @@ public class AppTests
 	[Fact]
 	public void StartsAtHomeWhoseButtonsOpenNewsAndBillsWithAdBanners ()
 	{
-		var news = Run (Feeds, "tap btnNews");
+		var news = Run (Feeds, "tap btnNews", "back", "back");
 		Assert.StartsWith ("== MainActivity ==\n[btnNews] News\n[btnBills] Bills\n", news [0].Replace ("\r", ""));
 		Assert.Contains ("== News ==", news [1]);
 		Assert.Contains ("[ad banner ADMOB_AD_UNIT_ID: requested, no ad served]", news [1]);
+		// The splash screen is finished, so Back from home leaves the app.
+		Assert.Contains ("== MainActivity ==", news [2]);
+		Assert.Contains ("== app closed ==", news [3]);
 
 		var bills = Run (Feeds, "tap btnBills");
 		Assert.Contains ("== Bills ==", bills [1]);
@@ -84,6 +87,13 @@ public class AppTests
 		var s = Run (Feeds, "tap btnNews", "item 0", "menu 1", "item 1");
 		Assert.StartsWith ("item 0\ntoast: Legal aid review published\nbrowser opens http://news.example/legal-aid\n", s [2].Replace ("\r", ""));
 		Assert.StartsWith ("item 1\ntoast: Water Bill\nbrowser opens http://bills.example/water\n", s [4].Replace ("\r", ""));
+
+		// A Reports row opens even when the News tab's feeds could not be fetched.
+		string reportsOnly = Directory.CreateTempSubdirectory ().FullName;
+		string reports = FeedServer.FileName ("http://www.lawgazette.co.uk/XmlServers/navsectionRSS.aspx?navsectioncode=32");
+		File.Copy (Path.Combine (Feeds, reports), Path.Combine (reportsOnly, reports));
+		s = Run (reportsOnly, "tap btnNews", "tab 1", "item 0");
+		Assert.Contains ("browser opens http://news.example/r-v-brown", s [3]);
 	}
 
 	[Fact]

@@ -39,6 +39,7 @@ namespace Android.App
 
 		public void StartActivity (Type type) => Device.StartActivity (type);
 		public void StartActivity (Intent intent) => Device.StartActivity (intent);
+		public void Finish () => Device.Finish (this);
 
 		public virtual bool OnCreateOptionsMenu (IMenu menu) => true;
 		public virtual bool OnOptionsItemSelected (IMenuItem item) => false;

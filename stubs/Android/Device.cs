@@ -18,10 +18,10 @@ namespace Android.App
 	{
 		public static TextWriter Out = Console.Out;
 
-		static readonly Stack<Activity> activities = new Stack<Activity> ();
+		static readonly List<Activity> activities = new List<Activity> ();
 		static UiThread ui;
 
-		static Activity Top => activities.Peek ();
+		static Activity Top => activities.LastOrDefault ();
 
 		/// <summary>Starts the app at the given activity, as the launcher does.</summary>
 		public static void Start (Type launcher)
@@ -34,7 +34,7 @@ namespace Android.App
 		public static void Run (TextReader input)
 		{
 			string line;
-			while ((line = input.ReadLine ()) != null && line.Trim () != "quit")
+			while (Top != null && (line = input.ReadLine ()) != null && line.Trim () != "quit")
 				Command (line);
 		}
 
@@ -48,6 +48,7 @@ namespace Android.App
 			Action action = (words.FirstOrDefault (), arg) switch {
 				("tap", _) when Top.FindViewById (AppResources.IdOf (Top, arg)) is View view => view.PerformClick,
 				("tab", _) when n >= 0 && n < Top.ActionBar.Tabs.Count => () => Top.ActionBar.SetSelectedNavigationItem (n),
+				("back", null) => () => Finish (Top),
 				("swipe", "left") => () => Swipe (600, 100),
 				("swipe", "right") => () => Swipe (100, 600),
 				("item", _) when list?.ListAdapter != null && n >= 0 && n < list.ListAdapter.Count => () => list.ClickItem (n),
@@ -66,9 +67,11 @@ namespace Android.App
 		internal static void StartActivity (Type type)
 		{
 			var activity = (Activity)Activator.CreateInstance (type);
-			activities.Push (activity);
+			activities.Add (activity);
 			activity.Create ();
 		}
+
+		internal static void Finish (Activity activity) => activities.Remove (activity);
 
 		/// <summary>An ActionView intent is the browser's: the device shows the address it would open.</summary>
 		internal static void StartActivity (Intent intent)
@@ -104,6 +107,10 @@ namespace Android.App
 			action ();
 			ui.Settle ();
 			var top = Top;
+			if (top == null) {
+				Print ("== app closed ==");
+				return;
+			}
 			Print ($"== {top.GetType ().Name} ==");
 			if (top.ActionBar.Tabs.Count > 0)
 				Print ("tabs: " + string.Join (" | ", top.ActionBar.Tabs.Select (t => t == top.ActionBar.Selected ? $"[{t.Text}]" : t.Text)));
