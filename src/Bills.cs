@@ -476,7 +476,7 @@ namespace UKLegalNews
 				Article a = null;
 				if (selectedFeed==0)
 				{
-					// The list may still be loading or belong to another tab; any failure is
+					// The list may not be loaded yet or belong to another tab; any failure is
 					// swallowed by the catch.
 					a = articlesFeedOne[position];
 				}
