@@ -181,14 +181,14 @@ namespace UKLegalNews
 				// it is still running.
 				List<Article> articles = new List<Article>();
 
-				foreach (string urlList in arrayURL)
+				foreach (string url in arrayURL)
 				{
 
 					// A failure on one URL only skips that URL. The other URLs in the array are
 					// still fetched.
 					try {
 
-						WebRequest request = WebRequest.Create (urlList);
+						WebRequest request = WebRequest.Create (url);
 						using WebResponse response = request.GetResponse();
 						using Stream responseStream = response.GetResponseStream();
 						XmlDocument xmlDoc = new XmlDocument();
@@ -293,12 +293,12 @@ namespace UKLegalNews
 
 				List<Article> articles = new List<Article>();
 
-				foreach (string urlList in arrayURL)
+				foreach (string url in arrayURL)
 				{
 
 					try {
 
-						WebRequest request = WebRequest.Create (urlList);
+						WebRequest request = WebRequest.Create (url);
 						using WebResponse response = request.GetResponse();
 						using Stream responseStream = response.GetResponseStream();
 						XmlDocument xmlDoc = new XmlDocument();
@@ -376,12 +376,12 @@ namespace UKLegalNews
 
 				List<Article> articles = new List<Article>();
 
-				foreach (string urlList in arrayURL)
+				foreach (string url in arrayURL)
 				{
 
 					try {
 
-						WebRequest request = WebRequest.Create (urlList);
+						WebRequest request = WebRequest.Create (url);
 						using WebResponse response = request.GetResponse();
 						using Stream responseStream = response.GetResponseStream();
 						XmlDocument xmlDoc = new XmlDocument();
