@@ -47,7 +47,7 @@ namespace UKLegalNews
 			adView.AdSize = AdSize.SmartBanner;
 			adView.AdUnitId = AdmobID;
 			AdRequest.Builder reqBuilder = new AdRequest.Builder();
-			adView.LoadAd((reqBuilder).Build());
+			adView.LoadAd(reqBuilder.Build());
 			LinearLayout linearLay = FindViewById<LinearLayout>(Resource.Id.linearLayoutMain);
 			linearLay.AddView(adView);
 
@@ -95,8 +95,7 @@ namespace UKLegalNews
 		public override bool OnCreateOptionsMenu (IMenu menu)
 		{
 			base.OnCreateOptionsMenu (menu);
-			MenuInflater inflater = MenuInflater;
-			inflater.Inflate (Resource.Menu.Main, menu);
+			MenuInflater.Inflate (Resource.Menu.Main, menu);
 
 			// Item ids 0, 1 and 2 are matched in OnOptionsItemSelected.
 			menu.Add (0,0,0,"Home");

@@ -135,8 +135,7 @@ namespace UKLegalNews
 		public override bool OnCreateOptionsMenu(Android.Views.IMenu menu)
 		{
 			base.OnCreateOptionsMenu(menu);
-			var inflater = this.MenuInflater;
-			inflater.Inflate(Resource.Menu.menu, menu);
+			this.MenuInflater.Inflate(Resource.Menu.menu, menu);
 			// These item ids are the values matched in OnOptionsItemSelected.
 			menu.Add(0, 0, 0, "Home");
 			menu.Add(1, 1, 1, "Bills");
@@ -259,8 +258,7 @@ namespace UKLegalNews
 								// this URL's items early through the catch, keeping those before
 								// it.
 								article.pubDate = Convert.ToDateTime(RssContent[i].SelectSingleNode("pubDate").InnerText, CultureInfo.InvariantCulture);
-								DateTime date = article.pubDate;
-								string day = date.ToString("ddd, d MMM yyyy");
+								string day = article.pubDate.ToString("ddd, d MMM yyyy");
 								string time = article.pubDate.ToString("HH:mm");
 								// Shown as day then time, e.g. "Mon, 3 Mar 2014 @14:05". Feeds two
 								// and three use a plain space instead of " @".
@@ -346,8 +344,7 @@ namespace UKLegalNews
 							if(RssContent[i].SelectSingleNode("pubDate")!=null)
 							{
 								article.pubDate = Convert.ToDateTime(RssContent[i].SelectSingleNode("pubDate").InnerText, CultureInfo.InvariantCulture);
-								DateTime date = article.pubDate;
-								string day = date.ToString("ddd, d MMM yyyy");
+								string day = article.pubDate.ToString("ddd, d MMM yyyy");
 								string time = article.pubDate.ToString("HH:mm");
 								article.dateAndSource = day + " "+time;
 							}
@@ -429,8 +426,7 @@ namespace UKLegalNews
 							if(RssContent[i].SelectSingleNode("pubDate")!=null)
 							{
 								article.pubDate = Convert.ToDateTime(RssContent[i].SelectSingleNode("pubDate").InnerText, CultureInfo.InvariantCulture);
-								DateTime date = article.pubDate;
-								string day = date.ToString("ddd, d MMM yyyy");
+								string day = article.pubDate.ToString("ddd, d MMM yyyy");
 								string time = article.pubDate.ToString("HH:mm");
 								article.dateAndSource = day + " "+time;
 							}
