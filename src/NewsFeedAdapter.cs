@@ -10,9 +10,7 @@ using Android.OS;
 
 namespace UKLegalNews
 {
-	class NewsFeedAdapter
-	:
-	BaseAdapter<Article>
+	class NewsFeedAdapter : BaseAdapter<Article>
 	{
 		List<Article> items;
 		Activity context;
